@@ -71,12 +71,12 @@ namespace SYJForm
         {
             try
             {
-                System.Net.WebRequest.Create("http://www.softlist.example/GetSoftList/SYJForm.aspx").GetResponse().GetResponseStream();
+                System.Net.WebRequest.Create(Settings.Default.SoftListUrl + "GetSoftList/SYJForm.aspx").GetResponse().GetResponseStream();
                 XmlDocument document = new XmlDocument();
                 // With no resolver, external DTDs and entities referenced by the downloaded XML
                 // are not fetched.
                 document.XmlResolver = null;
-                document.Load(System.Net.WebRequest.Create("http://www.softlist.example/GetSoftListXML/SYJForm.xml").GetResponse().GetResponseStream());
+                document.Load(System.Net.WebRequest.Create(Settings.Default.SoftListUrl + "GetSoftListXML/SYJForm.xml").GetResponse().GetResponseStream());
                 // If the root element is absent, SelectSingleNode yields null and the next access
                 // throws. That exception, or one from any missing child element below, lands in
                 // the empty catch and ends processing without notice.
@@ -201,10 +201,10 @@ namespace SYJForm
         {
             // The four pages must finish loading before cbxChildHy_SelectedIndexChanged can reach
             // their script functions.
-            this.webBrowser1.Navigate("http://203.0.113.10/HyInfo.aspx");
-            this.wbsPropety.Navigate("http://203.0.113.10/Property.aspx");
-            this.wbSeller.Navigate("http://203.0.113.10/Seller.aspx");
-            this.wbsYear.Navigate("http://203.0.113.10/CompareYear.aspx");
+            this.webBrowser1.Navigate(Settings.Default.ServerUrl + "HyInfo.aspx");
+            this.wbsPropety.Navigate(Settings.Default.ServerUrl + "Property.aspx");
+            this.wbSeller.Navigate(Settings.Default.ServerUrl + "Seller.aspx");
+            this.wbsYear.Navigate(Settings.Default.ServerUrl + "CompareYear.aspx");
         }
 
         private void InitializeComponent()
