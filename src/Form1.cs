@@ -55,6 +55,9 @@ namespace SYJForm
         {
             this.components = null;
             this.InitializeComponent();
+            // The handle exists before the thread starts, so that InvokeRequired is true for its UI
+            // actions below even when the list arrives before the form is shown.
+            this.CreateHandle();
             // A background thread keeps the downloads off the UI thread and does not keep the
             // process alive once the form closes.
             Thread thread = new Thread(new ThreadStart(this.checkUpdateLoad)) {
@@ -71,12 +74,15 @@ namespace SYJForm
         {
             try
             {
-                System.Net.WebRequest.Create(Settings.Default.SoftListUrl + "GetSoftList/SYJForm.aspx").GetResponse().GetResponseStream();
+                System.Net.WebRequest.Create(Settings.Default.SoftListUrl + "GetSoftList/SYJForm.aspx").GetResponse().Close();
                 XmlDocument document = new XmlDocument();
                 // With no resolver, external DTDs and entities referenced by the downloaded XML
                 // are not fetched.
                 document.XmlResolver = null;
-                document.Load(System.Net.WebRequest.Create(Settings.Default.SoftListUrl + "GetSoftListXML/SYJForm.xml").GetResponse().GetResponseStream());
+                using (System.Net.WebResponse response = System.Net.WebRequest.Create(Settings.Default.SoftListUrl + "GetSoftListXML/SYJForm.xml").GetResponse())
+                {
+                    document.Load(response.GetResponseStream());
+                }
                 // If the root element is absent, SelectSingleNode yields null and the next access
                 // throws. That exception, or one from any missing child element below, lands in
                 // the empty catch and ends processing without notice.
@@ -101,8 +107,8 @@ namespace SYJForm
                         this.WebTitle2 = Convert.ToString(element.SelectSingleNode("WebTitle2").InnerText);
                         this.WebUrl2 = Convert.ToString(element.SelectSingleNode("WebUrl2").InnerText);
                         // Every UI action is marshalled only when InvokeRequired is true. If the
-                        // control's handle does not exist yet, InvokeRequired returns false and
-                        // the action is silently skipped.
+                        // control's handle no longer exists (the form was closed), InvokeRequired
+                        // returns false and the action is silently skipped.
                         if (str == "True")
                         {
                             if (base.InvokeRequired)
