@@ -1,7 +1,8 @@
 // Stand-in for Internet Explorer's engine inside WebBrowser (none can be had under Mono here): a plain
-// engine that loads a page's text from its server, raises the load events on the control's thread so that WebBrowser.Document
-// and DocumentCompleted work, and answers Document.InvokeScript by checking that the loaded page
-// defines the named function and writing one line to standard output. No rendering, no JavaScript.
+// engine that loads a page's text from its server, raises the load events on the control's thread so
+// that WebBrowser.Document and DocumentCompleted work, and answers Document.InvokeScript by checking that
+// the loaded page defines the named function and writing one line to standard output. No rendering, no
+// JavaScript.
 using System;
 using System.Net;
 using System.Text;
