@@ -185,13 +185,12 @@ namespace SYJForm
 
         private void cbxChildHy_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // Document is null until navigation has produced a page, and each named script
-            // function must exist in its page. If one call throws, the calls after it are not
-            // made.
-            this.webBrowser1.Document.InvokeScript("SetContent", new object[] { this.cbxChildHy.SelectedValue });
-            this.wbsPropety.Document.InvokeScript("SetChildHy", new object[] { this.cbxChildHy.SelectedValue });
-            this.wbSeller.Document.InvokeScript("SetSeller", new object[] { this.cbxChildHy.SelectedValue });
-            this.wbsYear.Document.InvokeScript("SetHy", new object[] { this.cbxChildHy.SelectedValue });
+            // Document is null until navigation has produced a page: a page that has not loaded
+            // yet is skipped. Each named script function must exist in its page.
+            this.webBrowser1.Document?.InvokeScript("SetContent", new object[] { this.cbxChildHy.SelectedValue });
+            this.wbsPropety.Document?.InvokeScript("SetChildHy", new object[] { this.cbxChildHy.SelectedValue });
+            this.wbSeller.Document?.InvokeScript("SetSeller", new object[] { this.cbxChildHy.SelectedValue });
+            this.wbsYear.Document?.InvokeScript("SetHy", new object[] { this.cbxChildHy.SelectedValue });
         }
 
         protected override void Dispose(bool disposing)

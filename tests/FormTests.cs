@@ -66,6 +66,15 @@ public class FormTests : IDisposable
         Call("pbxshuma_Click");
         Assert.Equal(new[] { "pbxshuma" }, Categories.Where(Selected));
         Assert.EndsWith(PageCalls(201), this.output.ToString());
+
+        // A click before the pages have loaded selects the category and skips the pages.
+        using (var early = new Form1())
+        {
+            early.Show();
+            Call("pbxfushi_Click", early);
+            Assert.Equal("服饰", Get<Label>("lblTitle", early).Text);
+            Until(() => Pages.All(p => Get<WebBrowser>(p, early).Document != null));
+        }
     }
 
     [Fact]
@@ -172,14 +181,14 @@ public class FormTests : IDisposable
         return ((Bitmap)Get<PictureBox>(category).Image).GetPixel(0, 0).ToArgb() == Color.FromArgb(0xf0, 0xa0, 0x30).ToArgb();
     }
 
-    private T Get<T>(string field)
+    private T Get<T>(string field, Form1 target = null)
     {
-        return (T)typeof(Form1).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(this.form);
+        return (T)typeof(Form1).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target ?? this.form);
     }
 
-    private void Call(string handler)
+    private void Call(string handler, Form1 target = null)
     {
-        typeof(Form1).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(this.form, new object[2]);
+        typeof(Form1).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target ?? this.form, new object[2]);
     }
 
     private static void Until(Func<bool> done)
