@@ -92,11 +92,11 @@ namespace SYJForm
                     {
                         UpdateItem item = new UpdateItem();
                         XmlElement element = (XmlElement) node;
-                        string str = Convert.ToString(element.SelectSingleNode("IsShowMsg").InnerText);
+                        string isShowMsg = Convert.ToString(element.SelectSingleNode("IsShowMsg").InnerText);
                         item.Msg = Convert.ToString(element.SelectSingleNode("Msg").InnerText);
-                        string str3 = Convert.ToString(element.SelectSingleNode("IsOpenUrl").InnerText);
+                        string isOpenUrl = Convert.ToString(element.SelectSingleNode("IsOpenUrl").InnerText);
                         item.OpenUrl = Convert.ToString(element.SelectSingleNode("OpenUrl").InnerText);
-                        string str5 = Convert.ToString(element.SelectSingleNode("IsRun").InnerText);
+                        string isRun = Convert.ToString(element.SelectSingleNode("IsRun").InnerText);
                         // These fields are overwritten for every child node, so the values from
                         // the last node processed are the ones the link labels use. They are
                         // written on this background thread and read later on the UI thread.
@@ -108,7 +108,7 @@ namespace SYJForm
                         // Every UI action is marshalled only when InvokeRequired is true. If the
                         // control's handle no longer exists (the form was closed), InvokeRequired
                         // returns false and the action is silently skipped.
-                        if (str == "True")
+                        if (isShowMsg == "True")
                         {
                             if (base.InvokeRequired)
                             {
@@ -117,7 +117,7 @@ namespace SYJForm
                                 base.Invoke(new MethodInvoker(item.ShowMessage));
                             }
                         }
-                        if (str3 == "True")
+                        if (isOpenUrl == "True")
                         {
                             if (base.InvokeRequired)
                             {
@@ -127,7 +127,7 @@ namespace SYJForm
                         // Any IsRun value other than the exact string "True" ends the whole
                         // process, including "true", "False" or an empty element. The return after
                         // it stops the loop even when no exit was invoked.
-                        if (str5 != "True")
+                        if (isRun != "True")
                         {
                             if (base.InvokeRequired)
                             {
