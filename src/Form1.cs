@@ -88,23 +88,22 @@ namespace SYJForm
                 XmlNodeList childNodes = document.SelectSingleNode("GetSoftResult").ChildNodes;
                 if (childNodes != null)
                 {
-                    foreach (XmlNode node in childNodes)
+                    foreach (XmlElement element in childNodes)
                     {
                         UpdateItem item = new UpdateItem();
-                        XmlElement element = (XmlElement) node;
-                        string isShowMsg = Convert.ToString(element.SelectSingleNode("IsShowMsg").InnerText);
-                        item.Msg = Convert.ToString(element.SelectSingleNode("Msg").InnerText);
-                        string isOpenUrl = Convert.ToString(element.SelectSingleNode("IsOpenUrl").InnerText);
-                        item.OpenUrl = Convert.ToString(element.SelectSingleNode("OpenUrl").InnerText);
-                        string isRun = Convert.ToString(element.SelectSingleNode("IsRun").InnerText);
+                        string isShowMsg = element.SelectSingleNode("IsShowMsg").InnerText;
+                        item.Msg = element.SelectSingleNode("Msg").InnerText;
+                        string isOpenUrl = element.SelectSingleNode("IsOpenUrl").InnerText;
+                        item.OpenUrl = element.SelectSingleNode("OpenUrl").InnerText;
+                        string isRun = element.SelectSingleNode("IsRun").InnerText;
                         // These fields are overwritten for every child node, so the values from
                         // the last node processed are the ones the link labels use. They are
                         // written on this background thread and read later on the UI thread.
-                        this.IsShowAd = Convert.ToString(element.SelectSingleNode("IsShowAd").InnerText);
-                        this.WebTitle1 = Convert.ToString(element.SelectSingleNode("WebTitle1").InnerText);
-                        this.WebUrl1 = Convert.ToString(element.SelectSingleNode("WebUrl1").InnerText);
-                        this.WebTitle2 = Convert.ToString(element.SelectSingleNode("WebTitle2").InnerText);
-                        this.WebUrl2 = Convert.ToString(element.SelectSingleNode("WebUrl2").InnerText);
+                        this.IsShowAd = element.SelectSingleNode("IsShowAd").InnerText;
+                        this.WebTitle1 = element.SelectSingleNode("WebTitle1").InnerText;
+                        this.WebUrl1 = element.SelectSingleNode("WebUrl1").InnerText;
+                        this.WebTitle2 = element.SelectSingleNode("WebTitle2").InnerText;
+                        this.WebUrl2 = element.SelectSingleNode("WebUrl2").InnerText;
                         // Every UI action is marshalled only when InvokeRequired is true. If the
                         // control's handle no longer exists (the form was closed), InvokeRequired
                         // returns false and the action is silently skipped.
