@@ -13,7 +13,7 @@ namespace SYJForm
     public class Form1 : Form
     {
         private ComboBox cbxChildHy;
-        private IContainer components;
+        private IContainer components = null;
         private GroupBox groupBox1;
         private Label label2;
         private Label label3;
@@ -52,7 +52,6 @@ namespace SYJForm
 
         public Form1()
         {
-            this.components = null;
             this.InitializeComponent();
             // The handle exists before the thread starts, so that InvokeRequired is true for its UI
             // actions below even when the list arrives before the form is shown.
